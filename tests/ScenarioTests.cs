@@ -46,7 +46,7 @@ namespace Sellerix.LoadTest.Base.Tests
 
             var runs = scenario.Ran.GroupBy(r => r.Context).Select(g => string.Join(",", g.Select(r => r.Step))).ToList();
             Assert.Equal(Enumerable.Repeat("first,second", 5), runs);
-            Assert.Equal(new StepStats("two-steps", 5, 0), new StepStats(stats.Name, stats.Ok, stats.Failed));
+            Assert.Equal(("two-steps", 5, 0), (stats.Name, stats.Ok, stats.Failed));
             Assert.Equal(new[] { new StepStats("first", 5, 0), new StepStats("second", 0, 5) }, stats.Steps);
         }
     }
