@@ -40,6 +40,8 @@ namespace Sellerix.LoadTest.Base.Tests
 
             Assert.Same(ping, ok.Match(response => response, (code, message) => null));
             Assert.Equal("404 missing", failed.Match(response => "ok", (code, message) => $"{code} {message}"));
+            Assert.Equal("0 The response is null.", new ResponseContainer<Ping>((Ping)null).Match(
+                response => "ok", (code, message) => $"{code} {message}"));
             Assert.Equal("1 state", ok.Match("state", (response, state) => $"{response.Id} {state}", (code, message, state) => state));
             Assert.Equal("404 state", await Task.FromResult(failed).Match("state",
                 (response, state) => "ok", (code, message, state) => $"{code} {state}"));

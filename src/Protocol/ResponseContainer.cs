@@ -25,15 +25,15 @@ namespace Sellerix.LoadTest.Base.Protocol
         public readonly TResponse Response;
         public readonly ErrorContainer Error;
         /// <summary>
-        /// A successful call that returns a null response counts as a failure, and Match then reads
-        /// Error, which may be null.
+        /// A successful call that returns a null response counts as a failure, with an Error that says
+        /// so.
         /// </summary>
         public bool Success => Response != null;
 
         public ResponseContainer(TResponse response)
         {
             Response = response;
-            Error = default;
+            Error = response == null ? new ErrorContainer(0, "The response is null.") : default;
         }
         
         public ResponseContainer(ErrorContainer error)
