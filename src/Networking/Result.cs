@@ -27,18 +27,15 @@ namespace Sellerix.LoadTest.Base.Networking
 
         public Result(TResult data)
         {
-            TResult result = data;
-            this.Data = result;           
+            this.Data = data;
             this.Successful = true;
         }
 
         public Result(TError errorMessage, int errorCode)
         {
-            TError error = errorMessage;
-            var code = new int?(errorCode);
-            this.Error = error;
+            this.Error = errorMessage;
             this.Successful = false;
-            this.ErrorCode = code;
+            this.ErrorCode = errorCode;
         }
 
         /// <summary>
